@@ -44,8 +44,7 @@ public class RoomC_daiMgr : RoomRootMgr {
 
 	public override void changeAction(){
 		roomImg.sprite = roomSp[roomIndex];
-		// Both images take their sprite from roomSp, and poolSp is not read here.
-		poolImg.sprite = roomSp[roomIndex];
+		poolImg.sprite = poolSp[roomIndex];
 		if(mgr.itemDic["BULB"] != 2){
 			poolImg.gameObject.SetActive(false);
 		}else{

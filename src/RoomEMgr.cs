@@ -90,9 +90,8 @@ public class RoomEMgr : RoomRootMgr {
 	}
 
 	public void endSerihu(){
-		// MIZUGI_OTOKO2 is set to 3 when the dialogue ends, a state used nowhere else in this
-		// view.
-		mgr.updateValue("MIZUGI_OTOKO2", 3 );
+		// MIZUGI_OTOKO2 is held (1) when the dialogue ends, ready to be used on the bag in R_2_UP.
+		mgr.updateValue("MIZUGI_OTOKO2", 1 );
 		serihuMgr.gameObject.SetActive(false);
 	}
 
