@@ -257,8 +257,9 @@ public class GameHost
 			return screen.ToString ().TrimEnd ();
 		}
 		screen.Append ("room: " + mgr.nowRoom.roomStr);
+		Button[] buttons = arrowBtns ();
 		for (int i = 0; i < arrows.Length; i++) {
-			if (arrowBtns () [i].gameObject.activeSelf) {
+			if (buttons [i].gameObject.activeSelf) {
 				screen.Append (" <" + arrows [i] + ">");
 			}
 		}
