@@ -25,10 +25,10 @@ public class RoomD_oku_manholeMgr : RoomRootMgr {
 
 	// Use this for initialization
 	void Start () {
-		// The drain overlays start in their pre-drain state on every load; a drained save is
-		// reflected through BULB in changeAction instead.
+		// The drain overlays start in their pre-drain state, except that a drained save (BULB 2)
+		// shows no water.
 		poolImg.gameObject.SetActive(false);
-		waterImg.gameObject.SetActive(true);
+		waterImg.gameObject.SetActive(mgr.itemDic["BULB"] != 2);
 
 		if(PlayerPrefs.GetInt("D_OKU_MANHOLE_1", 0 ) == 1){
 			hint1 = 1;

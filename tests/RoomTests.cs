@@ -194,6 +194,9 @@ public class RoomTests : GameTest
 		Assert.Equal ("bulbSp", SpriteOf (room.bulbImg));
 		Assert.False (Shown (room.waterImg));
 		Assert.Contains ("se: GAME_LEVER", Printed);
+		Restart ();
+		Play ("zoom D_OKU_MANHOLE");
+		Assert.False (Shown (Room<RoomD_oku_manholeMgr> ().waterImg));
 	}
 
 	[Fact]
@@ -354,7 +357,7 @@ public class RoomTests : GameTest
 		Play ("item CODE_A", "tap WINDOW");
 		Assert.Equal (2, Saved ("CODE_A"));
 		Assert.Equal ("codeSp", SpriteOf (room.codeImg));
-		Assert.False (Shown (room.jihanImg));
+		Assert.True (Shown (room.jihanImg));
 		Play ("go back", "zoom L_1");
 		Assert.True (Shown (room.jihanImg));
 	}
