@@ -185,6 +185,7 @@ public class Ending3Mgr : MonoBehaviour {
 		{
 			soundMgr.playSE (SoundMgr.END_CLICK);
 			PlayerPrefs.SetInt("GETAD",1);
+			interstitial.Destroy ();
 			SceneManager.LoadScene ("TitleScene");
 		}
 		else if (str == "INT") 

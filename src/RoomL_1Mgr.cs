@@ -111,6 +111,8 @@ public class RoomL_1Mgr : RoomRootMgr {
 				mgr.soundMgr.playSE (SoundMgr.GAME_CODE);
 				codeImg.gameObject.SetActive (true);
 				codeImg.sprite =codeSp ;
+				windowBtn.gameObject.SetActive (false);
+				jihanImg.gameObject.SetActive (mgr.itemDic ["CODE_C"] == 2);
 			}else  {
 				mgr.showMessage ("窓が開いている");
 			}

@@ -50,6 +50,7 @@ public class RoomR_3_phoneMgr : RoomRootMgr
         else if (str == "CLOSE")
         {
             phoneImg1.gameObject.SetActive(false);
+            closePhoneBtn.gameObject.SetActive(false);
         }
         else if (str == "MAIL")
         {
