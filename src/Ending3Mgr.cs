@@ -86,9 +86,9 @@ public class Ending3Mgr : MonoBehaviour {
 		for(int i =0; i < firstTexts.Length; i++)
 		{
 			int j = i;
-			iTween.ValueTo(this.gameObject, iTween.Hash("from", (float)0.0f, 
-				"to", (float)1.0f,
-				"time", (float)1.5,
+			iTween.ValueTo(this.gameObject, iTween.Hash("from", 0.0f, 
+				"to", 1.0f,
+				"time", Const.COMMON_FADE_TIME,
 				"easetype", iTween.EaseType.linear,
 				"onupdate", (Action<System.Object>)(newVal =>
 					{
@@ -104,9 +104,9 @@ public class Ending3Mgr : MonoBehaviour {
 	IEnumerator nextAnime()
 	{
 		yield return new WaitForSeconds (1.0f);
-		iTween.ValueTo(this.gameObject, iTween.Hash("from", (float)0.0f, 
-			"to", (float)1.0f,
-			"time", (float)1.5,
+		iTween.ValueTo(this.gameObject, iTween.Hash("from", 0.0f, 
+			"to", 1.0f,
+			"time", Const.COMMON_FADE_TIME,
 			"easetype", iTween.EaseType.linear,
 			"onupdate", (Action<System.Object>)(newVal =>
 				{
@@ -120,9 +120,9 @@ public class Ending3Mgr : MonoBehaviour {
 
 	IEnumerator nextAnime2()
 	{
-		iTween.ValueTo(this.gameObject, iTween.Hash("from", (float)1.0f, 
-			"to", (float)0.0f,
-			"time", (float)1.5,
+		iTween.ValueTo(this.gameObject, iTween.Hash("from", 1.0f, 
+			"to", 0.0f,
+			"time", Const.COMMON_FADE_TIME,
 			"easetype", iTween.EaseType.linear,
 			"onupdate", (Action<System.Object>)(newVal =>
 				{
@@ -143,9 +143,9 @@ public class Ending3Mgr : MonoBehaviour {
 			firstBtn.gameObject.SetActive (false); 
 
 			bookImg.gameObject.SetActive (true); 
-			iTween.ValueTo(this.gameObject, iTween.Hash("from", (float)0.0f, 
-				"to", (float)1.0f,
-				"time", (float)2.5,
+			iTween.ValueTo(this.gameObject, iTween.Hash("from", 0.0f, 
+				"to", 1.0f,
+				"time", 2.5f,
 				"easetype", iTween.EaseType.linear,
 				"onupdate", (Action<System.Object>)(newVal =>
 					{

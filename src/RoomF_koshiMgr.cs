@@ -152,7 +152,7 @@ public class RoomF_koshiMgr : RoomRootMgr {
 		mgr.soundMgr.playSE (SoundMgr.GAME_CYAPON);
         yield return new WaitForSeconds(1.0f);
 		// Fades slot index+5 from alpha 0 to 1 over 1 s, linearly; index 2 fades objImgs[7].
-		iTween.ValueTo (this.gameObject, iTween.Hash ("from", (float)0, "to", (float)1, "time", (float)1, "easetype", iTween.EaseType.linear,
+		iTween.ValueTo (this.gameObject, iTween.Hash ("from", 0f, "to", 1f, "time", 1f, "easetype", iTween.EaseType.linear,
 			"onupdate", (Action<object>)((newVal) => { 
 				objImgs[index + 5].color = new Color (1, 1, 1, (float)newVal);
             }
@@ -166,14 +166,14 @@ public class RoomF_koshiMgr : RoomRootMgr {
         objImgs[4].gameObject.SetActive(true);
 		mgr.soundMgr.playSE (SoundMgr.GAME_CYAPON);
         yield return new WaitForSeconds(1.0f);
-		iTween.ValueTo (this.gameObject, iTween.Hash ("from", (float)0, "to", (float)1, "time", (float)1, "easetype", iTween.EaseType.linear,
+		iTween.ValueTo (this.gameObject, iTween.Hash ("from", 0f, "to", 1f, "time", 1f, "easetype", iTween.EaseType.linear,
 			"onupdate", (Action<object>)((newVal) => { 
 				waterImgB.color = new Color (1, 1, 1, (float)newVal);
 			}
 		)));
 		// The 1.1 s wait lets the 1 s fade of waterImgB finish before waterImgC starts.
 		yield return new WaitForSeconds (1.1f);
-		iTween.ValueTo (this.gameObject, iTween.Hash ("from", (float)0, "to", (float)1, "time", (float)1, "easetype", iTween.EaseType.linear,
+		iTween.ValueTo (this.gameObject, iTween.Hash ("from", 0f, "to", 1f, "time", 1f, "easetype", iTween.EaseType.linear,
 			"onupdate", (Action<object>)((newVal) => { 
 				waterImgC.color = new Color (1, 1, 1, (float)newVal);
 			}
