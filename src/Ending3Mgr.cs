@@ -225,9 +225,7 @@ public class Ending3Mgr : MonoBehaviour {
 		yield return null;
 		string body = clearTimeStr +"で脱出成功！「学校のプールからの脱出」https://share.example/schoolpool  #脱出ゲーム";
 
-		string path = string.Empty;
-		string url = string.Empty;
-		path = Application.persistentDataPath + "/icon.png";
+		string path = Application.persistentDataPath + "/icon.png";
 		SocialConnector.Share (body, string.Empty, path);
 	}
 
