@@ -105,9 +105,9 @@ public class RoomA_fence_inputMgr : RoomRootMgr
 
 		// Digits are joined without separators, so "327611" reads as 3,2,7,6,1,1 only if no panel
 		// value reaches 10.
-		string s = string.Format("{0}{1}{2}{3}{4}",btnArray[0],btnArray[1],btnArray[2],btnArray[3],btnArray[4]);
+		string code = string.Format("{0}{1}{2}{3}{4}",btnArray[0],btnArray[1],btnArray[2],btnArray[3],btnArray[4]);
 
-		if (s == "327611") {
+		if (code == "327611") {
 			mgr.soundMgr.playSE(SoundMgr.GAME_CORRECT);
 			StartCoroutine ("correctAnime");
 		} else {

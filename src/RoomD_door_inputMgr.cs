@@ -74,8 +74,8 @@ public class RoomD_door_inputMgr : RoomRootMgr {
 		objImgs[ind].color = retColor(val);
 		// The concatenated digits are compared as text, so slot values 3, 4, 1 and 2 give "3412",
 		// which is red, blue, yellow, green.
-		string luc =string.Format("{0}{1}{2}{3}",btnArray[0], btnArray[1], btnArray[2], btnArray[3]);
-		if(luc == "3412"){
+		string code =string.Format("{0}{1}{2}{3}",btnArray[0], btnArray[1], btnArray[2], btnArray[3]);
+		if(code == "3412"){
 			mgr.soundMgr.playSE(SoundMgr.GAME_CORRECT);
 			StartCoroutine("correctAnime");
 		}else{
