@@ -17,7 +17,7 @@ public class RoomE_fence_okuMgr : RoomRootMgr {
 
 	private int hint1;
 
-	private bool flg;
+	private bool mizugiTouchFlg;
 
 	void Start(){
 		// A stored 1 means the hint was already read, so the button starts with the read sprite.
@@ -51,9 +51,9 @@ public class RoomE_fence_okuMgr : RoomRootMgr {
 			scoopBtn.gameObject.SetActive (false);
 		}
 		if (PlayerPrefs.GetInt ("MIZUGI_TOUCH", 0) == 1) {
-			// flg is only ever set here, so pushEvent gives the towel message until changeAction
-			// has run with the flag set.
-			flg = true;
+			// mizugiTouchFlg is only ever set here, so pushEvent gives the towel message until
+			// changeAction has run with the flag set.
+			mizugiTouchFlg = true;
 			if (mgr.itemDic ["BOOK"] == 0) {
 				bookImg.gameObject.SetActive (true);
 			} else {
@@ -77,7 +77,7 @@ public class RoomE_fence_okuMgr : RoomRootMgr {
 		if(str == "BOOK"){
 			mgr.updateValue ("BOOK" , 1);
 			bookImg.gameObject.SetActive (false);
-		}else  if(flg){
+		}else  if(mizugiTouchFlg){
 			if (mgr.itemDic ["BOOK"] == 0){
 				mgr.showMessage ("ん？なにか見落としてるか？");
 				
