@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The ending scene's jobs N1 to N5, reached through the exit in E_FENCE_OKU.
+// The ending scene, reached through the exit in E_FENCE_OKU.
 public class EndingTests : GameTest
 {
 	Ending3Mgr Ending (params string[] saved)
@@ -13,7 +13,7 @@ public class EndingTests : GameTest
 	}
 
 	[Fact]
-	public void N1_texts_fade_in_then_book_next_text_and_the_end_screen ()
+	public void texts_fade_in_then_book_next_text_and_the_end_screen ()
 	{
 		Ending3Mgr ending = Ending ();
 		Assert.False (Shown (ending.firstBtn));
@@ -32,7 +32,7 @@ public class EndingTests : GameTest
 	}
 
 	[Fact]
-	public void N2_the_clear_time_is_shown_and_shared ()
+	public void the_clear_time_is_shown_and_shared ()
 	{
 		Ending3Mgr ending = Ending ("GAME_TIME=3725");
 		Assert.Equal ("脱出まで1時間2分5秒", ending.tweetBtnText.text);
@@ -41,13 +41,13 @@ public class EndingTests : GameTest
 	}
 
 	[Fact]
-	public void N2_a_zero_part_of_the_clear_time_is_left_out ()
+	public void a_zero_part_of_the_clear_time_is_left_out ()
 	{
 		Assert.Equal ("脱出まで1時間5秒", Ending ("GAME_TIME=3605").tweetBtnText.text);
 	}
 
 	[Fact]
-	public void N3_store_and_series_pages_open ()
+	public void store_and_series_pages_open ()
 	{
 		Ending ();
 		Play ("tap REVIEW", "tap APP1", "tap APP2", "tap OTHER");
@@ -56,7 +56,7 @@ public class EndingTests : GameTest
 	}
 
 	[Fact]
-	public void N4_title_saves_GETAD_and_leaves_for_the_title_scene ()
+	public void title_saves_GETAD_and_leaves_for_the_title_scene ()
 	{
 		Ending ();
 		Assert.False (game.Command ("tap TITLE"));
@@ -65,7 +65,7 @@ public class EndingTests : GameTest
 	}
 
 	[Fact]
-	public void N5_the_interstitial_shows_and_a_new_one_loads_after_it_closes ()
+	public void the_interstitial_shows_and_a_new_one_loads_after_it_closes ()
 	{
 		Ending ();
 		Play ("tap INT", "tap INT");

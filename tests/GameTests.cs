@@ -1,11 +1,11 @@
 using UnityEngine;
 using Xunit;
 
-// The game scene's jobs G1 to G7 (shared/jobs.md), then the rules that they rest on.
+// The game scene as a whole, then the rules that the rooms rest on.
 public class GameTests : GameTest
 {
 	[Fact]
-	public void G1_walk_follows_the_arrows_and_runs_changeAction_on_each_entry ()
+	public void walk_follows_the_arrows_and_runs_changeAction_on_each_entry ()
 	{
 		Start ("OBJ_CUBE=1");
 		Assert.Equal ("B", Now);
@@ -23,7 +23,7 @@ public class GameTests : GameTest
 	}
 
 	[Fact]
-	public void G2_items_are_held_once_shown_selected_and_leave_the_bar_when_used ()
+	public void items_are_held_once_shown_selected_and_leave_the_bar_when_used ()
 	{
 		Start ("KEY_YOUGU=1");
 		Play ("zoom Y_3", "tap HUTA", "tap ENSO", "tap ENSO");
@@ -38,7 +38,7 @@ public class GameTests : GameTest
 	}
 
 	[Fact]
-	public void G3_items_answers_hint_mode_and_opened_hints_come_back_after_a_restart ()
+	public void items_answers_hint_mode_and_opened_hints_come_back_after_a_restart ()
 	{
 		Start ();
 		Play ("hintmode", "hint 1", "zoom B_BENTI", "tap OBJ", "zoom D_DOOR_INPUT");
@@ -52,7 +52,7 @@ public class GameTests : GameTest
 	}
 
 	[Fact]
-	public void G4_hint_mode_shows_the_hint_buttons_and_a_hint_opens_once ()
+	public void hint_mode_shows_the_hint_buttons_and_a_hint_opens_once ()
 	{
 		Start ();
 		RoomBMgr room = Room<RoomBMgr> ();
@@ -72,7 +72,7 @@ public class GameTests : GameTest
 	}
 
 	[Fact]
-	public void G5_the_player_s_commands_are_dropped_while_an_animation_runs ()
+	public void the_player_s_commands_are_dropped_while_an_animation_runs ()
 	{
 		Start ("OBJ_CUBE=1");
 		Play ("zoom D_DOOR_INPUT", "tap 0", "tap 0", "tap 0", "tap 1", "tap 1", "tap 1", "tap 1", "tap 2", "tap 3", "tap 3");
@@ -88,7 +88,7 @@ public class GameTests : GameTest
 	}
 
 	[Fact]
-	public void G6_play_time_goes_on_from_the_saved_value_and_the_exit_loads_the_ending ()
+	public void play_time_goes_on_from_the_saved_value_and_the_exit_loads_the_ending ()
 	{
 		Start ("GAME_TIME=100", "MIZUGI_TOUCH=1", "BOOK=1");
 		Play ("wait 3");
@@ -99,7 +99,7 @@ public class GameTests : GameTest
 	}
 
 	[Fact]
-	public void G7_dialogue_shows_its_lines_a_tap_goes_on_and_the_end_calls_the_room ()
+	public void dialogue_shows_its_lines_a_tap_goes_on_and_the_end_calls_the_room ()
 	{
 		Start ();
 		Play ("zoom A_FENCE_MONOHOSHI");
@@ -115,7 +115,7 @@ public class GameTests : GameTest
 	}
 
 	[Fact]
-	public void Rule_updateValue_is_false_on_no_change_and_saves_a_change ()
+	public void updateValue_is_false_on_no_change_and_saves_a_change ()
 	{
 		Start ("BULB=1");
 		Assert.False (game.mgr.updateValue ("BULB", 1));
@@ -126,7 +126,7 @@ public class GameTests : GameTest
 	}
 
 	[Fact]
-	public void Rule_an_item_that_stops_being_held_is_no_longer_selected ()
+	public void an_item_that_stops_being_held_is_no_longer_selected ()
 	{
 		Start ("OBJ_CUBE=1", "OBJ_MARU=1");
 		Play ("item OBJ_MARU");
@@ -138,7 +138,7 @@ public class GameTests : GameTest
 	}
 
 	[Fact]
-	public void Rule_GameMgr_s_own_buttons_do_nothing_while_sousaFlg_is_false_but_updateValue_works ()
+	public void GameMgr_s_own_buttons_do_nothing_while_sousaFlg_is_false_but_updateValue_works ()
 	{
 		Start ("OBJ_CUBE=1");
 		game.mgr.sousaFlg = false;
@@ -152,7 +152,7 @@ public class GameTests : GameTest
 	}
 
 	[Fact]
-	public void Rule_a_room_s_Start_runs_before_the_first_tap_after_it_opens ()
+	public void a_room_s_Start_runs_before_the_first_tap_after_it_opens ()
 	{
 		Start ("R_1_INPUT_1=1");
 		Play ("zoom R_1_INPUT", "tap 19");
@@ -163,7 +163,7 @@ public class GameTests : GameTest
 	}
 
 	[Fact]
-	public void Rule_hint_flags_are_restored_after_a_restart ()
+	public void hint_flags_are_restored_after_a_restart ()
 	{
 		Start ();
 		Play ("hintmode", "zoom E_FENCE", "hint 3");

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// One test for each room's job in shared/jobs.md, through the scene as example/ builds it.
+// One test for each room, through the scene as example/ builds it.
 public class RoomTests : GameTest
 {
 	[Fact]
